@@ -28,7 +28,7 @@ public static class BanditEncounterAssets {
         StoryOutcome fightOutcome;
         fightOutcome.endsStory = true;
         fightOutcome.strings = new List<string>();
-        // combatDebug makes CalcOutcomes fight the first noteworthy character, which is the chief
+        // combatDebug makes CalcOutcomes fight the last noteworthy character, which is the chief
         // added at the end of this method.
         fightOutcome.strings.Add("combatDebug");
         fightOutcome.strings.Add("bandits");

@@ -73,8 +73,8 @@ public static readonly string[] bodyLayout = {"humanoid", "bipedal", "doglike", 
                                                 new MapAction("Shop"),
                                                 new MapAction("Home"),
                                                 new MapAction("Rest", new Requirements(
-                                    skillUid: 0, skillName: null, characterStatusUid: "characterOwned",
-                                    storyStatusUid: null, structType: "bedroom"))
+                                    rankIn: 0, skillIn: null, tagIn: "characterOwned",
+                                    itemTypeIn: null, chamberTypeIn: "bedroom"))
                                     }; 
                         //REQUIREMENTS:
                                     //skillUid added, but not in action yet.

@@ -82,7 +82,7 @@ public class Biome
         // it keeps 0 and has no plants or creatures.
         for (Int16 x = 0; x < plantDensity; x++)
         {
-            PlantStack placeholder = new PlantStack(PlantBuilder.BuildPlant());
+            PlantStack placeholder = new PlantStack(PlantBuilder.BuildPlant(), 1);
             // Stacks are keyed by stackName through AddToDictionary, so the handling of duplicate
             // names is left to that helper.
             plants.AddToDictionary(placeholder.stackName, placeholder);
@@ -94,7 +94,7 @@ public class Biome
     {
         for (Int16 x = 0; x < animalDensity; x++)
         {
-            WildlifeStack placeholder = new WildlifeStack(WildlifeBuilder.BuildCreature(this));
+            WildlifeStack placeholder = new WildlifeStack(WildlifeBuilder.BuildCreature(this, 1), 1);
             DebugAddPlayableRace(placeholder);
             debugCreatureList.Add(placeholder.assignedRace);
         }

@@ -16,7 +16,7 @@ public class CameraControl : MonoBehaviour
 
     //////////////////
     //CNTRL?
-    if (GUI.metaMenu == GUI.MetaGameMenu.mainGame && Root.playerFocus == Root.PlayerActivity.world)
+    if (GUI.metaMenu == GUI.MetaGameMenu.mainGame && Root.playerFocus == Root.PlayerActivity.worldMap)
     {
       SnapTo();
       Zoom();

@@ -12,9 +12,9 @@ public class CharacterControl : MonoBehaviour
 
   void OnEnable ()
   {
-    // The first enabled instance becomes playerGO; later instances keep the one already set.
+    // The instance enabled last becomes playerGO.
     if (playerToken == null) {playerToken = this.gameObject;}
-    if (playerGO == null) {playerGO = this.gameObject;}
+    playerGO = this.gameObject;
   }
 
   void Update()
@@ -30,7 +30,7 @@ public class CharacterControl : MonoBehaviour
     //this list of commands seem small, but they're action depenedent.  Other activities will use
     //different patterns of ordering.
     
-    if (Root.playerFocus == Root.PlayerActivity.world)
+    if (Root.playerFocus == Root.PlayerActivity.worldMap)
     {
       // All checks run, so if several keys are released in one frame the last one checked wins.
       if (Input.GetKeyUp(KeyCode.Q))

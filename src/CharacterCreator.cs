@@ -76,7 +76,9 @@ public class CharacterCreator : MonoBehaviour
     /// </summary>
     void DebugRandomCharacter()
     {
-        Root.heroStatic = Character.RandomCharacter();
+        Root.staticRoot.DebugSetupPlayer();
+        Destroy(Root.staticRoot.boardControl.heroToken);
+        Root.staticRoot.boardControl.SpawnHero();
         GUI.metaMenu = GUI.MetaGameMenu.mainGame;
     }
 

@@ -42,9 +42,9 @@ public static class Combat
 	{
 		Debug.Log("Combat::ProcessTurn: Thinking...");
 
-		// Once neither side is down, the opponent acts only after the player has used up their
+		// Once the duel has not ended and neither side is down, the opponent acts only after the player has used up their
 		// actions, with playerActionsCount at or below zero.
-		if(CalcWinLose() == 0)//allows a player to make multiple moves.
+		if(Encounter.currentFight != null && CalcWinLose() == 0)//allows a player to make multiple moves.
 		{
 			if(playerActionsCount <= 0)
 			{

@@ -13,7 +13,7 @@ public static class Common
     public static event SetColliders CollidersBroadcast;
 
     #region Collections
-    public static void AddToList<T>(List<T> listIn, T addedThing)
+    public static void AddToList<T>(this List<T> listIn, T addedThing)
     {
         if (!listIn.Contains(addedThing))
         {
@@ -376,6 +376,10 @@ public static class Common
             {
                 peek = PeekAhead(stepper, target);
                 tileName = peek.GetComponent<TileDisplayControl>().tile.landscape.biomeName;
+            }
+            else
+            {
+                destinationShort = Vector2.zero;
             }
 
         }

@@ -151,6 +151,11 @@ public class GUI : MonoBehaviour
         metaMenu = MetaGameMenu.mainMenu;
     }
 
+    public void CharacterCreatorSwitch()
+    {
+        metaMenu = MetaGameMenu.characterCreator;
+    }
+
     public void CharacterBoxSwitch()
     {
         // Pressing the same menu button again closes it; pressing another switches straight to

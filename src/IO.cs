@@ -47,6 +47,7 @@ public class IO
     {
         string dir = Application.persistentDataPath + "/";
         WorldData merge = Root.staticRoot.currentWorld;
+        merge.timeStamp = Time.GetTime();
 
         string fileName = "world";
         string path = dir + fileName + ".wind";
@@ -66,6 +67,11 @@ public class IO
     }
     public void LoadAll(string worldFile, string characterFile)
     {
+        if (!FilesExist())
+        {
+            Debug.LogError("IO::Load: No Such file: " + worldFile);
+            return;
+        }
         Debug.Log("Clearing current files...");
         ClearData();
 

@@ -33,7 +33,7 @@ public class Item : GameStuff, IClone, IReference {
         itemName = origin.itemName;
         itemDesc = origin.itemDesc;
         if(origin.itemFlags.Count > 0) { 
-        Common.ShallowCopyList(itemFlags, origin.itemFlags); }
+        Common.ShallowCopyList(itemFlags, origin.itemFlags, false); }
 
         baseMaterial = origin.baseMaterial;
         attachedSkill = (Skill) origin.attachedSkill.Clone();

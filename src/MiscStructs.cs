@@ -62,7 +62,7 @@ public struct TimeStamp
 public struct StoryOutcome
 {
     public List<string> strings;
-    public List<int> power;
+    public List<int> boolean;
     public bool endsStory;
 }
 

@@ -73,15 +73,14 @@ public static class PantheonBuilder
         for(short x = 0; x < deityList; x++)
         {
             BuildDeity(85, 100);
-            // Dictionary.Add throws if two generated deities share a name.
-            newPanth.deities.Add(currentDeity.deityName, currentDeity);
+            newPanth.deities.AddToDictionary(currentDeity.deityName, currentDeity);
             // Must run after BuildDeity, because the church takes its name from currentDeity.
             BuildChurch();
         }
         for(short y = 0; y < deityList; y++)
         {
             BuildDeity(10, 35);
-            newPanth.deities.Add(currentDeity.deityName, currentDeity);
+            newPanth.deities.AddToDictionary(currentDeity.deityName, currentDeity);
             // Minor deities get no church, so currentDeity is cleared after each one is stored.
             currentDeity = null;
         }

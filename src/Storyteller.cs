@@ -82,7 +82,7 @@ public static class Storyteller {
                 Debug.Log("Building random character");
                 // Depends on a character having been registered beforehand, as
                 // BanditEncounterAssets does; an empty list throws here.
-                Character scrub = noteworthyCharacters[0];
+                Character scrub = noteworthyCharacters[noteworthyCharacters.Count - 1];
 
                 Debug.Log("Cloning and assigning items");
                 Item sampleChest = (Item)Content.itemsList["gambeson"].Clone();

@@ -31,10 +31,10 @@ public class TileDisplayControl : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the basic layer toggles this tile's collider; other layers are ignored.
+    /// Only the tile layer toggles this tile's collider; other layers are ignored.
     /// </summary>
     public void ColliderReact(BasicRules.layerMasks layer, bool offOn) {
-        if (layer == BasicRules.layerMasks.basic) {
+        if (layer == BasicRules.layerMasks.tile) {
             this.GetComponent<CircleCollider2D>().enabled = offOn;
         }
     }

@@ -42,6 +42,9 @@ public static class  Time {
     static void CalcAutosave() {
         if (BasicRules.autoSaveRate != -1) {
             TimeStamp currentTime = GetTime();
+            if (currentTime.day % BasicRules.autoSaveRate == 0) {
+                Autosave();
+            }
         }
     }
 
@@ -130,6 +133,7 @@ public static class  Time {
             currentDay = 1;
             AdvanceMonth();
         }
+        CalcAutosave();
     }
 
     static void AdvanceMonth() {

@@ -19,12 +19,14 @@ public class Weapon
     }
 
     /// <summary>
-    /// Copies name, skill and both references only: description and perks are not copied, and
-    /// damageType and weaponClassPerk are shared with the source.
+    /// Copies name, description, skill and damage, shares weaponClassPerk with the source and
+    /// keeps its own copy of the additional perks.
     /// </summary>
     public Weapon(Weapon cloned)
     {
         weaponName = cloned.weaponName;
+        weaponDesc = cloned.weaponDesc;
+        additionalPerks = cloned.additionalPerks.ShallowCopy();
         attachedSkillRef = cloned.attachedSkillRef;
         damageType = cloned.damageType;
         weaponClassPerk = cloned.weaponClassPerk;
