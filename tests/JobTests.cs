@@ -42,6 +42,14 @@ public class JobTests
     public void MainMenuSavesLoadsStartsAnewAndQuits()
     {
         Game.Ready();
+        File.Delete(Path.Combine(Game.saves, "world.wind"));
+        World before = Game.plane;
+        Character heroBefore = Game.hero;
+        Game.Do("click Menu", "click Load");
+        Assert.Same(before, Game.plane);
+        Assert.Same(heroBefore, Game.hero);
+        Assert.True(Game.scene.board.heroToken);
+        Assert.Equal(Game.plane.worldTiles.Count, Object.FindObjectsOfType<TileDisplayControl>().Length);
         Game.Do("click Menu");
         Assert.Equal(new[] { "New", "Save", "Load", "Character Creator", "Exit", "Return" }, Game.Buttons());
         Game.Do("click Save");

@@ -220,7 +220,7 @@ public class RuleTests
                 Assert.DoesNotContain(tags.Take(j), t => tags[j].requiredTag != "none" && t.conflictingTag == tags[j].requiredTag && tags.FindLastIndex(j - 1, u => u.name.Lowercase() == t.conflictingTag) < tags.IndexOf(t));
             }
         }
-        foreach (Deity deity in Enumerable.Range(0, 5).SelectMany(i => PantheonBuilder.BuildPantheon().deities.Values))
+        foreach (Deity deity in Enumerable.Range(0, 20).SelectMany(i => PantheonBuilder.BuildPantheon().deities.Values))
         {
             Assert.Equal(3, deity.tenants.Count);
             Assert.DoesNotContain(deity.tenants.Values, t => deity.tenants.Keys.Any(k => k.Lowercase() == t.conflictingTenant));
