@@ -42,8 +42,8 @@ public static class Combat
 	{
 		Debug.Log("Combat::ProcessTurn: Thinking...");
 
-		// Once the duel has not ended and neither side is down, the opponent acts only after the player has used up their
-		// actions, with playerActionsCount at or below zero.
+		// While the fight lasts and neither side is down, the opponent acts only after the player has
+		// used up their actions, with playerActionsCount at or below zero.
 		if(Encounter.currentFight != null && CalcWinLose() == 0)//allows a player to make multiple moves.
 		{
 			if(playerActionsCount <= 0)
