@@ -91,8 +91,6 @@ namespace UnityEngine
             }
         }
 
-        public bool activeSelf => activeSelfFlag;
-
         public bool activeInHierarchy => activeSelfFlag && (ownTransform.parentTransform == null || ownTransform.parentTransform.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)

@@ -9,10 +9,6 @@ using Object = UnityEngine.Object;
 /// <summary>One test a job, played through the example's scene with typed keys and clicks.</summary>
 public class JobTests
 {
-    static long Moments(TimeStamp t) => Game.Moments(t);
-
-    static Character StartDuel() => Game.StartDuel();
-
     [Fact]
     public void StartBuildsTheWorldTheBoardAndTheHero()
     {
@@ -94,12 +90,12 @@ public class JobTests
         Game.PlaceHero(Game.Tile(0, 0));
         Skill athletics = Game.hero.MatchSkill("Athletics");
         athletics.skillXP = 0;
-        long before = Moments(Time.GetTime());
+        long before = Game.Moments(Time.GetTime());
         Game.Do("key D");
         Assert.Equal(0.32f, Game.hero.worldLoc.x, 3);
         Assert.Equal(Game.Tile(0.32f, 0).landscape.biomeName, Game.Text("Location"));
         Assert.Equal(1, athletics.skillXP);
-        Assert.Equal(320, Moments(Time.GetTime()) - before);
+        Assert.Equal(320, Game.Moments(Time.GetTime()) - before);
 
         WorldTile centre = Game.Tile(19.84f, 19.84f);
         athletics.skillXP = 0;
@@ -143,13 +139,13 @@ public class JobTests
 
         Game.hero.debugHP[0] = 1;
         Game.hero.characterRace.parts[0].hp[0] = 0;
-        long before = Moments(Time.GetTime());
+        long before = Game.Moments(Time.GetTime());
         Game.Do("click Visit Tavern");
         Assert.Equal("Rest", Game.Text("Caption"));
         Game.Do("click OK");
         Assert.Equal(Game.hero.debugHP[1], Game.hero.debugHP[0]);
         Assert.Equal(Game.hero.characterRace.parts[0].hp[1], Game.hero.characterRace.parts[0].hp[0]);
-        Assert.Equal(320, Moments(Time.GetTime()) - before);
+        Assert.Equal(320, Game.Moments(Time.GetTime()) - before);
 
         Game.Do("key W");
         Vector3 token = Game.scene.board.heroToken.transform.position;
@@ -184,7 +180,7 @@ public class JobTests
     [Fact]
     public void ADuelEndsInAWinALossOrAFlight()
     {
-        Character opponent = StartDuel();
+        Character opponent = Game.StartDuel();
         Assert.Equal("Combat", Game.Text("Caption"));
         Assert.Equal(new[] { "Strike", "Flee" }, Game.Options());
         Skill weaponSkill = Game.hero.MatchSkill(Game.hero.weaponSet.equippedWeapon.attachedSkillRef);
@@ -194,7 +190,7 @@ public class JobTests
         Assert.Equal("Win Combat", Game.Text("Caption"));
         Assert.NotEqual(xp, weaponSkill.skillXP + weaponSkill.skillRank * 100);
 
-        opponent = StartDuel();
+        opponent = Game.StartDuel();
         opponent.debugHP[0] = 1000;
         Game.Do("click Strike");
         Assert.Equal(new[] { "Weapon Guard", "Dodge" }, Game.Options());
@@ -204,7 +200,7 @@ public class JobTests
         Assert.Equal("Combat Lost", Game.Text("Caption"));
         Assert.Equal(1, Game.hero.debugHP[0]);
 
-        StartDuel();
+        Game.StartDuel();
         short tactics = Game.hero.skillSet["Tactics"].skillRank;
         Game.hero.skillSet["Tactics"].skillRank = 100;
         Game.Do("click Flee");
@@ -352,9 +348,9 @@ public class JobTests
     public void TheClockAdvancesShowsAndAutosaves()
     {
         Game.Ready();
-        long before = Moments(Time.GetTime());
+        long before = Game.Moments(Time.GetTime());
         Game.Do("click Advance");
-        Assert.Equal(9, Moments(Time.GetTime()) - before);
+        Assert.Equal(9, Game.Moments(Time.GetTime()) - before);
         Assert.Equal(string.Join(":", Time.GetNamedMonth(), Time.GetMoment(), Time.GetChime(), Time.GetBell(), Time.GetDay(), Time.GetYear()), Game.Text("Clock"));
 
         File.Delete(Path.Combine(Game.saves, "world.wind"));
@@ -378,7 +374,7 @@ public class JobTests
         Assert.Equal(Game.hero.characterName, debugger.staticName);
         Assert.Equal("World Map", debugger.debugPlayerActEnum);
 
-        StartDuel();
+        Game.StartDuel();
         Assert.Equal("Combat", debugger.debugPlayerActEnum);
         Assert.Same(Encounter.currentFight, debugger.debugFight);
         Combat.ClearCombat();
