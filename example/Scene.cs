@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
@@ -48,7 +47,7 @@ public class Scene
         gui.activeGameBoxes = ActiveGameBoxes(gui);
         gui.characterBox = CharacterBox();
         gui.inventoryBox = InventoryBox();
-        gui.cultureBox = Box("Culture Box");
+        gui.cultureBox = Inactive("Culture Box");
         gui.cultureBox.AddComponent<CulturePanel>();
         gui.deityBox = DeityBox();
         foreach (var box in new[] { gui.mainMenuBox, gui.characterBuilder, gui.encounterBox, gui.activeGameBoxes, gui.characterBox, gui.inventoryBox, gui.cultureBox, gui.deityBox })
@@ -80,8 +79,6 @@ public class Scene
         return token;
     }
 
-    static GameObject Box(string name) => Inactive(name);
-
     static TextMeshProUGUI Text(GameObject parent, string name)
     {
         var go = new GameObject(name);
@@ -104,7 +101,7 @@ public class Scene
 
     static GameObject MainMenuBox(GUI gui)
     {
-        GameObject box = Box("Main Menu");
+        GameObject box = Inactive("Main Menu");
         MainMenu menu = box.AddComponent<MainMenu>();
         Button(box, "New", menu.NewButton);
         menu.saveButton = Button(box, "Save", menu.SaveButton, out menu.saveCaption);
@@ -117,7 +114,7 @@ public class Scene
 
     static GameObject CharacterBuilder()
     {
-        GameObject box = Box("Character Creator");
+        GameObject box = Inactive("Character Creator");
         CharacterCreator creator = box.AddComponent<CharacterCreator>();
         creator.nameField = Text(box, "Name Field");
         creator.raceDisplay = Text(box, "Race");
@@ -131,7 +128,7 @@ public class Scene
 
     static GameObject EncounterBox()
     {
-        GameObject box = Box("Encounter");
+        GameObject box = Inactive("Encounter");
         EventPanel panel = box.AddComponent<EventPanel>();
         panel.captionDislay = Text(box, "Caption");
         panel.textDisplay = Text(box, "Story");
@@ -149,7 +146,7 @@ public class Scene
 
     static GameObject ActiveGameBoxes(GUI gui)
     {
-        GameObject box = Box("Game");
+        GameObject box = Inactive("Game");
         CharacterBox hud = box.AddComponent<CharacterBox>();
         hud.playerText = Text(box, "Hero");
         hud.healthText = Text(box, "Health");
@@ -167,7 +164,7 @@ public class Scene
 
     static GameObject CharacterBox()
     {
-        GameObject box = Box("Character Box");
+        GameObject box = Inactive("Character Box");
         CharacterDisplayUI sheet = box.AddComponent<CharacterDisplayUI>();
         sheet.nameplate = Text(box, "Character Name");
         sheet.racedisplay = Text(box, "Character Race");
@@ -181,7 +178,7 @@ public class Scene
 
     static GameObject InventoryBox()
     {
-        GameObject box = Box("Inventory Box");
+        GameObject box = Inactive("Inventory Box");
         InventoryPanel panel = box.AddComponent<InventoryPanel>();
         panel.nameplate = Text(box, "Inventory Name");
         panel.racedisplay = Text(box, "Inventory Race");
@@ -195,7 +192,7 @@ public class Scene
 
     static GameObject DeityBox()
     {
-        GameObject box = Box("Deity Box");
+        GameObject box = Inactive("Deity Box");
         DeityPanel panel = box.AddComponent<DeityPanel>();
         panel.namePlate = Text(box, "Deity Box Name");
         panel.raceDisplay = Text(box, "Deity Box Race");
