@@ -12,8 +12,8 @@ public struct Address {
     }
 
     public Address(float X, float Y) {
-        x = X;
-        y = Y;
+        x = Mathf.Round(X / BasicRules.stepSize) * BasicRules.stepSize;
+        y = Mathf.Round(Y / BasicRules.stepSize) * BasicRules.stepSize;
     }
 
     public Address(Vector2 unityIn) {

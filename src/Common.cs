@@ -28,6 +28,12 @@ public static class Common
     public static bool AddToDictionary<Key, Value>(Dictionary<Key, Value> dictionaryIn, Key addedKey, Value addedValue)
     {
         bool successAdd = true;
+        if (dictionaryIn.ContainsValue(addedValue))
+        {
+            Debug.LogWarning("Dictionary already contains Value: " + dictionaryIn + " " + addedValue);
+            successAdd = false;
+
+        }
         if (dictionaryIn.ContainsKey(addedKey))
         {
             Debug.LogError("Dictionary already contains Key: " + dictionaryIn + " " + addedKey);
@@ -36,12 +42,6 @@ public static class Common
         else
         {
             dictionaryIn.Add(addedKey, addedValue);
-        }
-        if (dictionaryIn.ContainsValue(addedValue))
-        {
-            Debug.LogWarning("Dictionary already contains Value: " + dictionaryIn + " " + addedValue);
-            successAdd = false;
-
         }
         return successAdd;
     }

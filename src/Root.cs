@@ -92,9 +92,10 @@ public class Root : MonoBehaviour
 
     void DebugCalcEncounter(GameObject hero)
     {
-        if (Common.RollTen() < debugFightChance)
+        WorldTile here = staticRoot.currentWorld.planes[0].worldTiles[heroStatic.worldLoc];
+        if (Common.RollTen() < debugFightChance && here.landscape.plants.Count > 0)
         {
-            Common.FireStoryFlare(BanditEncounterAssets.BuildBanditEncounter(staticRoot.currentWorld.planes[0].worldTiles[heroStatic.worldLoc]));
+            Common.FireStoryFlare(BanditEncounterAssets.BuildBanditEncounter(here));
         }
     }
 

@@ -55,6 +55,8 @@ namespace UnityEngine
 
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
 
+        public static float Round(float f) => (float)Math.Round(f);
+
         /// <summary>Gradient noise over the plane, smooth and in about 0..1.</summary>
         public static float PerlinNoise(float x, float y)
         {

@@ -106,6 +106,22 @@ public class JobTests
             Assert.Equal(centre.address.x + dx * BasicRules.stepSize, Game.hero.worldLoc.x, 3);
             Assert.Equal(centre.address.y + dy * BasicRules.stepSize, Game.hero.worldLoc.y, 3);
         }
+
+        // With bandits on every step, walking west and south across the board, and out of a city,
+        // the hero stands on a tile's key.
+        Settlement city = Root.staticRoot.currentWorld.factions[0].factionStuff.settlements[0];
+        Game.PlaceHero(Game.Tile(city.address.x - BasicRules.stepSize, city.address.y));
+        athletics.skillXP = 0;
+        Game.Do("key D", "click Visit Tavern", "click OK");
+        Root.debugFightChance = 10;
+        foreach (string key in Enumerable.Repeat("A", 93).Concat(Enumerable.Repeat("S", 93)).Prepend("W"))
+        {
+            athletics.skillXP = 0;
+            Game.Do("key " + key, "click Run");
+            Assert.True(Game.plane.worldTiles.ContainsKey(Game.hero.worldLoc));
+            if (key == "W") { Game.PlaceHero(Game.plane.worldTiles.Values.MaxBy(t => t.address.x + t.address.y)); }
+        }
+        Assert.Equal(0, Game.hero.worldLoc.x + Game.hero.worldLoc.y, 3);
         Game.NoException();
     }
 
@@ -169,6 +185,16 @@ public class JobTests
         Assert.Contains(start.landscape.plants.Values, p => Game.Text("Story").Contains(p.assignedPlant.plantName));
         Assert.Equal(new[] { "Fight", "Run" }, Game.Options());
         Game.Do("click Run");
+
+        // Bandits step out only from around a plant.
+        var plants = start.landscape.plants;
+        start.landscape.plants = new();
+        Game.PlaceHero(start);
+        Root.debugFightChance = 10;
+        Game.Do("key X");
+        Root.debugFightChance = 0;
+        start.landscape.plants = plants;
+        Assert.Null(Game.Text("Caption"));
 
         Common.FireStoryFlare(BanditEncounterAssets.BuildBanditEncounter(start));
         Game.Do("frames 3", "click Fight");

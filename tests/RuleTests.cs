@@ -225,5 +225,15 @@ public class RuleTests
             Assert.Equal(3, deity.tenants.Count);
             Assert.DoesNotContain(deity.tenants.Values, t => deity.tenants.Keys.Any(k => k.Lowercase() == t.conflictingTenant));
         }
+
+        // A new key with a new value is added silently; a repeated value or key is warned of.
+        Game.log.GetStringBuilder().Clear();
+        var names = new Dictionary<string, string>();
+        Assert.True(Common.AddToDictionary(names, "a", "x"));
+        Assert.DoesNotContain("already contains", Game.log.ToString());
+        Assert.False(Common.AddToDictionary(names, "b", "x"));
+        Assert.Contains("already contains Value", Game.log.ToString());
+        Assert.False(Common.AddToDictionary(names, "a", "y"));
+        Assert.Contains("already contains Key", Game.log.ToString());
     }
 }
