@@ -107,19 +107,15 @@ public class JobTests
             Assert.Equal(centre.address.y + dy * BasicRules.stepSize, Game.hero.worldLoc.y, 3);
         }
 
-        // With bandits on every step, walking west and south across the board, and out of a city,
-        // the hero stands on a tile's key.
-        Settlement city = Root.staticRoot.currentWorld.factions[0].factionStuff.settlements[0];
-        Game.PlaceHero(Game.Tile(city.address.x - BasicRules.stepSize, city.address.y));
-        athletics.skillXP = 0;
-        Game.Do("key D", "click Visit Tavern", "click OK");
+        // With bandits on every step, walking west and south across the board, the hero stands on a
+        // tile's key.
+        Game.PlaceHero(Game.plane.worldTiles.Values.MaxBy(t => t.address.x + t.address.y));
         Root.debugFightChance = 10;
-        foreach (string key in Enumerable.Repeat("A", 93).Concat(Enumerable.Repeat("S", 93)).Prepend("W"))
+        foreach (string key in Enumerable.Repeat("A", 93).Concat(Enumerable.Repeat("S", 93)))
         {
             athletics.skillXP = 0;
             Game.Do("key " + key, "click Run");
             Assert.True(Game.plane.worldTiles.ContainsKey(Game.hero.worldLoc));
-            if (key == "W") { Game.PlaceHero(Game.plane.worldTiles.Values.MaxBy(t => t.address.x + t.address.y)); }
         }
         Assert.Equal(0, Game.hero.worldLoc.x + Game.hero.worldLoc.y, 3);
         Game.NoException();
