@@ -55,7 +55,9 @@ public class JobTests
         string name = Game.hero.characterName;
         Address at = Game.hero.worldLoc;
         TimeStamp saved = Time.GetTime();
+        BasicRules.autoSaveRate = -1;
         Game.Do("click Return", "key X", "click Advance", "click Menu", "click Load");
+        BasicRules.autoSaveRate = 3;
         Assert.Equal(name, Game.hero.characterName);
         Assert.Equal(at, Game.hero.worldLoc);
         Assert.Equal(saved, Time.GetTime());
