@@ -76,15 +76,15 @@ public class Attribute : IClone, IReference
     }
 
     /// <summary>
-    /// Below the cap, a rank-up resets XP to zero. This happens after RankUp has added raceXPBonus,
-    /// so that bonus is overwritten.
+    /// Below the cap, a rank-up resets XP to zero before RankUp adds raceXPBonus, so the new rank
+    /// starts with that bonus.
     /// </summary>
     private void CalcRankUp()
     {
         if (attXP >= attXPThreshold && attributeRank < raceMax)
         {
-            RankUp();
             attXP = 0;
+            RankUp();
 
         }
         else if (attXP >= attXPThreshold && attributeRank >= raceMax)
@@ -133,8 +133,8 @@ public class Attribute : IClone, IReference
 
     public float ReportProgress()
     {
-        // Casting to Int16 truncates the ratio, so any progress below a full threshold reports 0.
-        return (Int16)(attXP / attXPThreshold);
+        // The share of the threshold reached, e.g. 5 XP against 10 gives 0.5.
+        return attXP / attXPThreshold;
     }
 
 

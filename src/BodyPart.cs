@@ -58,7 +58,7 @@ public class BodyPart : IClone, IDamage
     public string WoundState()
     {
         string debugCheck = "";
-        string placeHolderString = "";
+        string placeHolderString = "fine";
 
 
 
@@ -77,7 +77,7 @@ public class BodyPart : IClone, IDamage
             placeHolderString = "severed";
         }
 
-        // A part above half HP returns an empty string, not "fine".
+        // A part above half HP is "fine".
         return placeHolderString;
 
 

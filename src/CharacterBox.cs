@@ -27,6 +27,11 @@ public class CharacterBox : MonoBehaviour
         Common.UpdateLocGUI += DisplayLocation;
     }
 
+    private void OnDestroy()
+    {
+        Common.UpdateLocGUI -= DisplayLocation;
+    }
+
     private void Update()
     {
         DisplayWounds();

@@ -51,8 +51,7 @@ public class CharacterControl : MonoBehaviour
       if (Input.GetKeyUp(KeyCode.S))
         newCommand = BasicRules.Direction.south;
 
-      // Southwest fires on key press, while the other directions fire on key release.
-      if (Input.GetKeyDown(KeyCode.Z))
+      if (Input.GetKeyUp(KeyCode.Z))
         newCommand = BasicRules.Direction.southwest;
 
       if (Input.GetKeyUp(KeyCode.A))

@@ -262,7 +262,7 @@ public static class Common
 
     public static bool CoinFlip()
     {
-        if (Roll(100) <= 50)
+        if (Roll(100) < 50)
         {
             return true;
         }
@@ -271,7 +271,7 @@ public static class Common
 
     public static ushort RollTen()
     {
-        int roll = UnityEngine.Random.Range(1, 10);
+        int roll = UnityEngine.Random.Range(1, 11);
         return (ushort)roll;
     }
 

@@ -202,9 +202,7 @@ public static class Content
 
         BodyPart legGeneric = new BodyPart("leg, generic", "leg");
 
-        // The foot template is given "leg" as its second argument, the same value as the leg
-        // template.
-        BodyPart footGeneric = new BodyPart("foot, generic", "leg");
+        BodyPart footGeneric = new BodyPart("foot, generic", "foot");
 
         partsList.Add(headGeneric.partName, headGeneric);
         partsList.Add(torsoGeneric.partName, torsoGeneric);
@@ -409,7 +407,7 @@ public static class Content
     }
 
     /// <summary>
-    /// The crow is built and then dropped. animalTemplates never receives it.
+    /// The crow is built from the bird template and kept in animalTemplates.
     /// </summary>
     static void BuildAnimalTemplates()
     {
@@ -421,6 +419,7 @@ public static class Content
         crow.speciesDesc = "A medium-sized black bird seen nearly everywhere, it eats nearly everything.";
         crow.size = 5;
         crow.hardiness = 1;
+        animalTemplates.Add(crow.raceName, crow);
     }
     #endregion
     

@@ -29,7 +29,7 @@ public class Culture
 
 	/// <summary>
 	/// cultureWords and homeland are copied by reference and shared with the origin. buildings is
-	/// cloned, so it throws if origin.buildings is null.
+	/// cloned when the origin has any.
 	/// </summary>
 	public Culture(Culture origin)
     {
@@ -37,7 +37,7 @@ public class Culture
 		cultureWords = origin.cultureWords;
 		description = origin.description;
 		homeland = origin.homeland;
-		buildings = origin.buildings.Clone();
+		buildings = origin.buildings?.Clone();
 
 		if (origin.reveredPlant != null) { reveredPlant = origin.reveredPlant; }
 		if (origin.reveredAnimal != null) { reveredAnimal = origin.reveredAnimal; }

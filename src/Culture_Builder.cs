@@ -18,7 +18,7 @@ public static class CultureBuilder
 	/// </summary>
 	public static readonly Dictionary<string, CultureTag> cultureTagsIndex = new Dictionary<string, CultureTag>
 	{
-		{ "pacifists", new CultureTag("Pacifist", 1, "warriors", "none")},
+		{ "pacifists", new CultureTag("Pacifists", 1, "warriors", "none")},
 		{ "warriors", new CultureTag("Warriors", 1, "pacifists", "none")},
 		{ "ancients", new CultureTag("Ancients", 0, "forbidden", "debug")},
 		{ "merchants", new CultureTag("Merchants", 3, "pirates", "none")},
@@ -137,9 +137,8 @@ public static class CultureBuilder
 			if (data.debugging) Debug.Log("Adjusting lists for permitted tags");
 			AddPermittedTags(tag.name, ref data);
 
-			// Conflicts are matched against requiredTag. This drops the tags unlocked by the
-			// conflicting tag, not that tag itself, so "warriors" can still be picked after
-			// "pacifists".
+			// This drops the conflicting tag itself and the tags it would unlock, so "warriors" can't
+			// be picked after "pacifists".
 			if (tag.conflictingTag != "none")
 			{
 				if (data.debugging) Debug.Log("Removing conflicting tags from list: " + tag.conflictingTag);
@@ -196,7 +195,7 @@ public static class CultureBuilder
 		// Loops over a copy, because the list is changed while it is being walked.
 		foreach (CultureTag tag in data.permittedTags.ToArray())
 		{
-			if (tag.requiredTag.Lowercase() == conflictingTag.Lowercase())
+			if (tag.requiredTag.Lowercase() == conflictingTag.Lowercase() || tag.name.Lowercase() == conflictingTag.Lowercase())
 			{
 				data.permittedTags.Remove(tag);
 			}

@@ -68,6 +68,7 @@ public class Encounter
 
 	public Encounter (List<CombatFaction> belligerents)
 	{
+		currentFight = this;
 		// The faction list is cloned so later edits to teams leave the caller's list unchanged.
 		teams = belligerents.CloneList();
 
@@ -103,6 +104,7 @@ public class Encounter
     squadOne.AddToSquad(Root.heroStatic);
 
     var lecherous = Character.RandomCharacter();
+    duelOpponent = lecherous;
     var squadTwo = new Squad();
     squadTwo.AddToSquad(lecherous);
     

@@ -23,7 +23,7 @@ public class EventPanel : MonoBehaviour
     void Start()
     {
         textDisplay.text = "EVENT";
-        textDisplay.text = "SYNOPSIS";
+        synopsisDisplay.text = "SYNOPSIS";
     }
 
     void Update()
@@ -37,8 +37,8 @@ public class EventPanel : MonoBehaviour
 
     private void OnEnable()
     {
-        // The active story is captured on enable; DisplayStoryText reads this copy while
-        // DisplayStoryOptions reads Storyteller directly.
+        // The active story is captured on enable; DisplayStoryText and DisplayStoryOptions read
+        // this copy.
         activeTale = Storyteller.activeStory;
 
         DebugDisplayCombat();
@@ -112,7 +112,7 @@ public class EventPanel : MonoBehaviour
     {
         // Assumes there are at least as many dynamic buttons as options; more options than buttons
         // throws IndexOutOfRangeException.
-        for(short i = 0; i < Storyteller.activeStory.activeElement.optionsList.Count; i++)
+        for(short i = 0; i < activeTale.activeElement.optionsList.Count; i++)
         {
             dynamicButtons[i].GetComponent<EventButton>().option = activeTale.activeElement.optionsList[i];
             dynamicButtons[i].SetActive(true);

@@ -122,7 +122,7 @@ public class IO
         if (File.Exists(path))
         {
             BinaryFormatter se = new BinaryFormatter();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
             Root.staticRoot.currentWorld = (WorldData)se.Deserialize(stream);
             stream.Close();
 
@@ -143,7 +143,7 @@ public class IO
         if (File.Exists(path))
         {
             BinaryFormatter se = new BinaryFormatter();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
             CharacterData merge = (CharacterData)se.Deserialize(stream);
             Root.staticRoot.currentCharacter = merge;
             Root.heroStatic = merge.playerCharacter;

@@ -27,7 +27,7 @@ public class Item : GameStuff, IClone, IReference {
 
     /// <summary>
     /// Copy constructor: flags are copied into a new list and the skill is cloned, but baseMaterial
-    /// stays shared. attachedSkill must be non-null here.
+    /// stays shared. An item with no attachedSkill is copied without one.
     /// </summary>
     public Item(Item origin) {
         itemName = origin.itemName;
@@ -36,7 +36,7 @@ public class Item : GameStuff, IClone, IReference {
         Common.ShallowCopyList(itemFlags, origin.itemFlags, false); }
 
         baseMaterial = origin.baseMaterial;
-        attachedSkill = (Skill) origin.attachedSkill.Clone();
+        attachedSkill = (Skill) origin.attachedSkill?.Clone();
 
         itemWeight = origin.itemWeight;
         integrity = origin.integrity;

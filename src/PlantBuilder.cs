@@ -24,8 +24,6 @@ public static class PlantBuilder
 
     public static Plant BuildPlant()
     {
-        // The random category may be "moss", which has no size branch below, so its plantSize
-        // stays {0, 0}.
         Plant newPlant = BuildPlant(plantCategories.RandomThing());
         newPlant.plantName = NamePlant(Root.staticRoot.currentWorld.planes[0].deadCultures[0].cultureWords);
         return newPlant;
@@ -64,6 +62,13 @@ public static class PlantBuilder
         {
             currentPlant.plantCategory = "ivy";
             currentPlant.plantSize[1] = (ushort)(Common.Roll(ivySize[0], ivySize[1]));
+            currentPlant.plantSize[0] = currentPlant.plantSize[1];
+        }
+
+        if(plantType == "moss")
+        {
+            currentPlant.plantCategory = "moss";
+            currentPlant.plantSize[1] = (ushort)(Common.Roll(mossSize[0], mossSize[1]));
             currentPlant.plantSize[0] = currentPlant.plantSize[1];
         }
 

@@ -41,8 +41,8 @@ public class Race
     }
 
     /// <summary>
-    /// Parts and the deep description are cloned. The statCap, statGrowth and rest arrays are
-    /// assigned by reference, so clone and origin share them.
+    /// Parts, the deep description, the statCap, statGrowth and rest arrays and the outside and tag
+    /// lists are copied, so clone and origin share none of them.
     /// </summary>
     public Race(Race origin)
     {
@@ -56,14 +56,16 @@ public class Race
         }
         size = origin.size;
         hardiness = origin.hardiness;
-        statCap = origin.statCap;
-        statGrowth = origin.statGrowth;
+        statCap = (short[])origin.statCap.Clone();
+        statGrowth = (short[])origin.statGrowth.Clone();
         covering = origin.covering;
-        rest = origin.rest;
+        rest = (short[])origin.rest.Clone();
         // Copies the values into this race's own TimeProfile rather than sharing the origin's.
         lifeExpect.count = origin.lifeExpect.count;
         lifeExpect.units = origin.lifeExpect.units;
         raceDeepDesc = (DeepDescription)origin.raceDeepDesc.Clone();
+        outside = new List<Outside>(origin.outside);
+        tags = new List<string>(origin.tags);
     }
 
     public Race Clone()

@@ -24,8 +24,7 @@ public class Requirements : IClone
     }
 
     /// <summary>
-    /// The copy leaves address and specialObj at their defaults. The null checks only skip
-    /// assigning null over a field that is already null.
+    /// The null checks only skip assigning null over a field that is already null.
     /// </summary>
     public Requirements(Requirements cloned)
     {
@@ -35,11 +34,14 @@ public class Requirements : IClone
         if (cloned.tag != null) { tag = cloned.tag; }
         if (cloned.itemType != null) { itemType = cloned.itemType; }
         if (cloned.chamberType != null) { chamberType = cloned.chamberType; }
+        address = cloned.address;
+        specialObj = cloned.specialObj;
     }
 
     /// <summary>
     /// The character passes only when every set condition is satisfied. Each non-null field adds
-    /// one to the count, and only the skill check can take it back off.
+    /// one to the count, and meeting it takes it back off: the skill at rank, the tag among the
+    /// character's flags, an equipped item of that name, a room of that type where the character is.
     /// </summary>
     public bool MeetsReq(Character characterIn)
     {
@@ -49,20 +51,26 @@ public class Requirements : IClone
         if (skillName != null)
         {
             passTest++;
-            // This throws KeyNotFoundException if the character has no skill under skillName.
-            if (characterIn.skillSet[skillName].skillRank >= rank) { passTest--; }
+            if (characterIn.skillSet.ContainsKey(skillName) && characterIn.skillSet[skillName].skillRank >= rank) { passTest--; }
         }
 
         if (tag != null)
         {
-            // A tag or item requirement always fails, because nothing here can remove it from the
-            // count.
             passTest++;
+            if (characterIn.characterFlags.Contains(tag)) { passTest--; }
         }
 
         if (itemType != null)
         {
             passTest++;
+            Armory items = characterIn.weaponSet;
+            if (items.equippedChest.itemName == itemType || items.equippedShield.itemName == itemType || items.equippedWeapon.weaponName == itemType) { passTest--; }
+        }
+
+        if (chamberType != null)
+        {
+            passTest++;
+            if (characterIn.cityLoc != null && characterIn.cityLoc.rooms.Exists(room => room.chamberType == chamberType)) { passTest--; }
         }
 
         if (passTest == 0) { passed = true; }

@@ -107,7 +107,9 @@ public class Root : MonoBehaviour
 
     void OnDisable()
     {
+        Common.BasicMoveBroadcast -= DebugCalcEncounter;
         Common.StoryBookBroadcast -= TellStory;
+        Common.CombatBeginBroadcast -= DebugCombatBegin;
     }
 
     void TellStory(StoryBook tale)

@@ -53,16 +53,16 @@ public class Skill : IClone, IReference
     }
 
     /// <summary>
-    /// The cast truncates the ratio; for example, 7 XP against a threshold of 10 gives 0.
+    /// The share of the threshold reached; for example, 7 XP against a threshold of 10 gives 0.7.
     /// </summary>
     public float ReportProgress()
     {
-        return (short)(skillXP / skillXPThreshold);
+        return skillXP / skillXPThreshold;
     }
 
     /// <summary>
-    /// Logs an error and returns null when no base attribute is set; callers below dereference the
-    /// result.
+    /// Logs an error and returns null when no base attribute is set; callers below then give no
+    /// attribute bonus and grow no attribute.
     /// </summary>
     public Attribute ReportAttribute()
     {
@@ -118,13 +118,13 @@ public class Skill : IClone, IReference
         short skillDivide = 1;
         short attributeDivide = 0;
         if(skillRank > 10) { skillDivide = (short)(skillRank / 10); }
-        if(baseAttribute.attributeRank > 10) { attributeDivide = (short)(baseAttribute.attributeRank / 10);  }
+        if(baseAttribute?.attributeRank > 10) { attributeDivide = (short)(baseAttribute.attributeRank / 10);  }
         return (short)(skillDivide + attributeDivide);
     }
 
     void CalcAttributeBonus()
     {
-        attributeBonus = (short)ReportAttribute().attributeRank;
+        attributeBonus = (short)(ReportAttribute()?.attributeRank ?? 0);
     }
     void CalcRankUp()
     {
@@ -149,7 +149,7 @@ public class Skill : IClone, IReference
         CalcRankThreshold(skillRank);
         skillRank++;
         // Each skill rank-up also grows the base attribute.
-        ReportAttribute().GrowAttribute();
+        ReportAttribute()?.GrowAttribute();
         Debug.Log("Skill::RankUp: " + skillName);
         Common.FireSkillImproveFlare(this);
     }

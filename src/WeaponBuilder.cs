@@ -41,21 +41,21 @@ public static class WeaponBuilder
         switch(randomRange)
         {
             case 1:
-                // The archetype itself is passed, not a clone, so BuildWeapon changes the shared
-                // archetype entry.
-                buildingWeapon = BuildWeapon(weaponArchtypes["sword"], 5, itsCulture);
+                // A clone of the archetype is passed, so BuildWeapon leaves the shared archetype
+                // entry as it is.
+                buildingWeapon = BuildWeapon(weaponArchtypes["sword"].Clone(), 5, itsCulture);
                 break;
             case 2:
-                buildingWeapon = BuildWeapon(weaponArchtypes["axe"], 5, itsCulture);
+                buildingWeapon = BuildWeapon(weaponArchtypes["axe"].Clone(), 5, itsCulture);
                 break;
             case 3:
-                buildingWeapon = BuildWeapon(weaponArchtypes["mace"], 5, itsCulture);
+                buildingWeapon = BuildWeapon(weaponArchtypes["mace"].Clone(), 5, itsCulture);
                 break;
             case 4:
-                buildingWeapon = BuildWeapon(weaponArchtypes["spear"], 5, itsCulture);
+                buildingWeapon = BuildWeapon(weaponArchtypes["spear"].Clone(), 5, itsCulture);
                 break;
             default:
-                buildingWeapon = BuildWeapon(weaponArchtypes["sword"], 5, itsCulture);
+                buildingWeapon = BuildWeapon(weaponArchtypes["sword"].Clone(), 5, itsCulture);
                 break;
         }
 
@@ -128,8 +128,8 @@ public static class WeaponBuilder
 
     private static Weapon BuildSwords(Culture cultureIn)
     {
-        // Because Clone shares damageType and weaponClassPerk, stat increases and class perk
-        // rank-ups here also reach the archetype and every other weapon built from it.
+        // Clone copies damageType and a class perk is cloned before it ranks up, so stat increases
+        // and rank-ups here stay on this weapon.
         Weapon buildingWeapon = BuildWeapon(weaponArchtypes["sword"].Clone(), basePointBudget, cultureIn);
 
         // The generated text is used as a format string; any braces in it would make string.Format
@@ -264,11 +264,12 @@ public static class WeaponBuilder
 
         Debug.Log(string.Format("Adding skill perk to weapon: {0}, {1}", buildingSkillPerk.perkName, weaponIn.weaponName));
 
-        // A match with the class perk ranks it up and the perk is still added or ranked in the
-        // additional list too.
+        // A match with the class perk ranks up this weapon's own copy of it, and the perk is still
+        // added or ranked in the additional list too.
         if(buildingSkillPerk.perkName == weaponIn.weaponClassPerk.perkName)
         {
             Debug.Log("Perk exists on base weapon class, bumping up its rank");
+            weaponIn.weaponClassPerk = weaponIn.weaponClassPerk.Clone();
             weaponIn.weaponClassPerk.RankUp();
         }
 

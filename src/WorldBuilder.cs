@@ -139,9 +139,8 @@ public static class WorldBuilder
 
     public static void BuildFactionsDebug(ushort cultureCount)
     {
-        // Builds cultureCount - 1 factions from the first entries of cultureGroupsList. A
-        // cultureCount of 0 gives an int bound of -1, so no loop runs.
-        for (ushort x = 0; x < cultureCount - 1; x++)
+        // Builds cultureCount factions from the first entries of cultureGroupsList.
+        for (ushort x = 0; x < cultureCount; x++)
         {
             Faction debugFaction = new Faction();
 

@@ -178,7 +178,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in SelfAndDescendants().ToList())
             {
-                foreach (MonoBehaviour behaviour in g.components.OfType<MonoBehaviour>()) { behaviour.Disable(); }
+                foreach (MonoBehaviour behaviour in g.components.OfType<MonoBehaviour>()) { behaviour.Disable(); if (behaviour.awoken) { behaviour.Send("OnDestroy"); } }
                 g.destroyed = true;
                 g.components.ForEach(c => c.destroyed = true);
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,6 +25,9 @@ public class JobTests
         Assert.Equal(world.factions.Count, Object.FindObjectsOfType<MonoControl>().Count(m => m.usesCity));
         Assert.Same(Game.hero, Game.scene.board.heroToken.GetComponent<MonoControl>().taggedCharacter);
         Assert.Equal(Game.hero.characterName, Game.Text("Hero"));
+        // Each race keeps its own stat caps, and creatures keep the tags they were built with.
+        Assert.NotEqual(Content.racesList["Human"].statCap, Content.racesList["Greblin"].statCap);
+        Assert.Contains(Game.plane.debugBiomesList.SelectMany(b => b.critters.Values), c => c.assignedRace.tags.Count > 0);
 
         // With both save files present, the start loads them instead.
         Game.Do("click Menu", "click Save", "click Return");
@@ -112,7 +116,7 @@ public class JobTests
         // With bandits on every step, walking west and south across the board, the hero stands on a
         // tile's key.
         Game.PlaceHero(Game.plane.worldTiles.Values.MaxBy(t => t.address.x + t.address.y));
-        Root.debugFightChance = 10;
+        Root.debugFightChance = 11;
         foreach (string key in Enumerable.Repeat("A", 93).Concat(Enumerable.Repeat("S", 93)))
         {
             athletics.skillXP = 0;
@@ -174,7 +178,7 @@ public class JobTests
         Game.Ready();
         WorldTile start = Game.plane.worldTiles.Values.First(t => t.landscape.plants.Count > 0 && t.address.x < 20 && t.address.y < 1);
         Game.PlaceHero(start);
-        Root.debugFightChance = 10;
+        Root.debugFightChance = 11;
         Game.Do("key D");
         Root.debugFightChance = 0;
         Character chief = BanditEncounterAssets.banditChief;
@@ -188,7 +192,7 @@ public class JobTests
         var plants = start.landscape.plants;
         start.landscape.plants = new();
         Game.PlaceHero(start);
-        Root.debugFightChance = 10;
+        Root.debugFightChance = 11;
         Game.Do("key X");
         Root.debugFightChance = 0;
         start.landscape.plants = plants;
@@ -213,6 +217,7 @@ public class JobTests
         Game.Do("click Strike");
         Assert.Equal("Win Combat", Game.Text("Caption"));
         Assert.NotEqual(xp, weaponSkill.skillXP + weaponSkill.skillRank * 100);
+        Game.NoException();
 
         opponent = Game.StartDuel();
         opponent.debugHP[0] = 1000;
@@ -223,6 +228,7 @@ public class JobTests
         Game.Do("click Weapon Guard");
         Assert.Equal("Combat Lost", Game.Text("Caption"));
         Assert.Equal(1, Game.hero.debugHP[0]);
+        Game.NoException();
 
         Game.StartDuel();
         short tactics = Game.hero.skillSet["Tactics"].skillRank;
@@ -231,6 +237,14 @@ public class JobTests
         Game.hero.skillSet["Tactics"].skillRank = tactics;
         Assert.Equal("Flee", Game.Text("Caption"));
         Assert.Null(Encounter.currentFight);
+        Game.NoException();
+
+        // An encounter built from a faction list is the current fight, against an opponent of its own.
+        Game.Ready();
+        var fight = new Encounter(new List<CombatFaction> { new CombatFaction() });
+        Game.Do("frames 3");
+        Assert.Same(fight, Encounter.currentFight);
+        Assert.Equal("You ready your " + Game.hero.weaponSet.equippedWeapon.weaponName + " and square off against " + fight.duelOpponent.characterName, Game.Text("Story"));
         Game.NoException();
     }
 

@@ -19,7 +19,7 @@ public class RuleTests
 
         var part = new BodyPart("arm", "arm") { hp = new short[] { 10, 10 } };
         part.TakeDamage(new DamageProfile { rating = 4 });
-        Assert.Equal("", part.woundState);
+        Assert.Equal("fine", part.woundState);
         part.TakeDamage(new DamageProfile { rating = 1 });
         Assert.Equal("crippled", part.woundState);
         part.TakeDamage(new DamageProfile { rating = 9 });
@@ -39,10 +39,17 @@ public class RuleTests
         Game.Ready();
         short rank = Game.hero.skillSet["Athletics"].skillRank;
         Assert.True(new Requirements().MeetsReq(Game.hero));
-        Assert.True(new Requirements((ushort)rank, "Athletics", null, null, "bedroom").MeetsReq(Game.hero));
         Assert.False(new Requirements((ushort)(rank + 1), "Athletics", null, null, null).MeetsReq(Game.hero));
+        Assert.False(new Requirements(0, "No Such Skill", null, null, null).MeetsReq(Game.hero));
         Assert.False(new Requirements(0, null, "characterOwned", null, null).MeetsReq(Game.hero));
-        Assert.False(new Requirements(0, null, null, "sword", null).MeetsReq(Game.hero));
+        Assert.False(new Requirements(0, null, null, "no such item", null).MeetsReq(Game.hero));
+        Assert.False(new Requirements(0, null, null, null, "bedroom").MeetsReq(Game.hero));
+
+        Game.hero.characterFlags.Add("characterOwned");
+        Game.hero.cityLoc = new Structure { rooms = { new Chamber("bed", "bedroom") } };
+        Assert.True(new Requirements((ushort)rank, "Athletics", "characterOwned", Game.hero.weaponSet.equippedWeapon.weaponName, "bedroom").MeetsReq(Game.hero));
+        Game.hero.characterFlags.Remove("characterOwned");
+        Game.hero.cityLoc = null;
     }
 
     [Fact]
@@ -75,13 +82,23 @@ public class RuleTests
         Assert.NotSame(WeaponBuilder.weaponArchtypes["sword"], sword);
         Assert.Contains(new Weapon().BuildWeaponType("no such weapon").attachedSkillRef, archetypeSkills);
         Assert.Contains(new Weapon().ForgeWeapon("sword").attachedSkillRef, archetypeSkills);
-        Assert.Contains(WeaponBuilder.BuildRandom().attachedSkillRef, archetypeSkills);
+        // Random weapons are forged from copies: the archetypes and the perk table keep their values.
+        for (int i = 0; i < 100; i++) { Assert.Contains(WeaponBuilder.BuildRandom().attachedSkillRef, archetypeSkills); }
+        Assert.All(WeaponBuilder.weaponArchtypes.Values, w => Assert.Equal(0, w.damageType.rating + w.damageType.armorPen));
+        Assert.All(Content.skillPerks.Values, p => Assert.Equal(1, p.perkRank));
+        Assert.Null(((Item)Content.itemsList["fist"].Clone()).attachedSkill);
 
         Weapon traditional = Game.plane.cultureGroupsList[0].traditionalWeapons.Values.First();
         Weapon clone = traditional.Clone();
         Assert.Equal(traditional.weaponDesc, clone.weaponDesc);
         Assert.Equal(traditional.additionalPerks, clone.additionalPerks);
         Assert.NotSame(traditional.additionalPerks, clone.additionalPerks);
+    }
+
+    [Fact]
+    public void RollTenRollsEveryFaceFromOneToTen()
+    {
+        Assert.Equal(Enumerable.Range(1, 10), Enumerable.Range(0, 500).Select(i => (int)Common.RollTen()).Distinct().Order());
     }
 
     [Fact]
@@ -145,6 +162,15 @@ public class RuleTests
         Assert.Equal(1, endurance.attributeRank);
         Assert.Null(Storyteller.activeStory);
 
+        // A race's XP bonus starts the next rank; a skill with no base attribute still ranks up.
+        var strength = new Attribute("Strength", 30, 5);
+        for (int i = 0; i < 10; i++) { strength.GrowAttribute(); }
+        Assert.Equal(1, strength.attributeRank);
+        Assert.Equal(0.5f, strength.ReportProgress());
+        var unbound = new Skill("Athletics", null, "environmental");
+        for (int i = 0; i < 10; i++) { unbound.ActivateSkill(); }
+        Assert.Equal(1, unbound.skillRank);
+
         Skill heroSkill = Game.hero.MatchSkill("Tactics");
         Root.playerFocus = Root.PlayerActivity.combat;
         heroSkill.skillXP = (short)(heroSkill.skillXPThreshold - 1);
@@ -164,6 +190,7 @@ public class RuleTests
         Game.hero.debugHP[0] = 0;
         Game.Do("click Strike");
         Assert.Equal("Win Combat", Game.Text("Caption"));
+        Game.NoException();
         Game.hero.debugHP[0] = Game.hero.debugHP[1];
 
         opponent = Game.StartDuel();
@@ -209,10 +236,13 @@ public class RuleTests
     public void CultureTagsAndDeityTenetsKeepTheirRequirementsAndConflicts()
     {
         Game.Ready();
-        for (int n = 0; n < 20; n++)
+        for (int n = 0; n < 100; n++)
         {
-            List<CultureTag> tags = CultureBuilder.BuildCulture(Game.plane.cultureGroupsList[0].homeland, Game.plane).debugTagList;
+            Culture culture = CultureBuilder.BuildCulture(Game.plane.cultureGroupsList[0].homeland, Game.plane);
+            Assert.Equal(culture.cultureTags, culture.Clone().cultureTags);
+            List<CultureTag> tags = culture.debugTagList;
             Assert.Equal(3, tags.Count);
+            Assert.DoesNotContain(tags, t => tags.Any(u => u.name.Lowercase() == t.conflictingTag));
             for (int j = 0; j < tags.Count; j++)
             {
                 int unlockedAt = tags.FindIndex(t => t.name.Lowercase() == tags[j].requiredTag);
