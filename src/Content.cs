@@ -52,10 +52,10 @@ public static class Content
         BuildHomeworld();
 
         // Tiles are built before the cultures, which need biomes on the plane to settle in.
-        WorldBuilder.PatternABuildTiles(Root.staticRoot.currentWorld.planes[0]);
+        WorldBuilder.BuildTiles(Root.staticRoot.currentWorld.planes[0]);
 
         // The pantheon is added only after the homeworld cultures exist.
-        WorldBuilder.TypeTwoBuildHomeworldCultures(3, 3);
+        WorldBuilder.BuildHomeworldCulturesWithCultureBuilder(3, 3);
 
         Root.staticRoot.currentWorld.planes[0].beliefSets.Add(PantheonBuilder.BuildPantheon());
 

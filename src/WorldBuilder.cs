@@ -23,7 +23,7 @@ public static class WorldBuilder
     /// Adds three of each biome on every call, and tiles take their biome by index from these
     /// lists, so repeated calls keep growing them.
     /// </summary>
-    public static void PatternABuildTiles(World plane)
+    public static void BuildTiles(World plane)
     {
         for (ushort x = 0; x < 3; x++)
         {
@@ -122,7 +122,7 @@ public static class WorldBuilder
         }
     }
 
-    public static void TypeTwoBuildHomeworldCultures(short min, short max)
+    public static void BuildHomeworldCulturesWithCultureBuilder(short min, short max)
     {
         min = 2;
         max = 5;
