@@ -206,18 +206,18 @@ public class Biome
 
 
         // This needs plane 0 to have at least one dead culture, or indexing throws.
-        string name2 = Root.staticRoot.currentWorld.planes[0].deadCultures[0].GenerateCharacterName();
+        string personalName = Root.staticRoot.currentWorld.planes[0].deadCultures[0].GenerateCharacterName();
 
         string namePatternRNG;
 
         // The two patterns produce "Forest of X" or "X Forest".
         if (Common.CoinFlip())
         {
-            namePatternRNG = string.Format(namePattern1, archetypeSet, name2);
+            namePatternRNG = string.Format(namePattern1, archetypeSet, personalName);
         }
         else
         {
-            namePatternRNG = string.Format(namePattern2, archetypeSet, name2);
+            namePatternRNG = string.Format(namePattern2, archetypeSet, personalName);
         }
 
         biomeName = namePatternRNG;

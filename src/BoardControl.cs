@@ -123,61 +123,61 @@ public class BoardControl:MonoBehaviour
 
   void HeroSpawnScan ()
   {
-    bool hazMoved = false;
+    bool hasMoved = false;
 
     if (Input.GetKeyUp(KeyCode.Q)) //up and left
     {
       // Each pressed key moves the hero from its updated location, so releasing two keys in one
       // frame adds both steps.
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.northwest, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
       
     if (Input.GetKeyUp(KeyCode.W)) //up
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.north, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     if (Input.GetKeyUp(KeyCode.E)) //up and right
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.northeast, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     if (Input.GetKeyUp(KeyCode.D)) //right
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.east, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     if (Input.GetKeyUp(KeyCode.C)) //down and right
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.southeast, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     if (Input.GetKeyUp(KeyCode.S)) //down
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.south, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     if (Input.GetKeyUp(KeyCode.Z)) //down and left
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.southwest, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     if (Input.GetKeyUp(KeyCode.A)) //left
     {
       Root.heroStatic.worldLoc = AddressFromVector(CalcStepAhead(BasicRules.Direction.west, VectorFromAddress(Root.heroStatic.worldLoc)));
-      hazMoved = true;
+      hasMoved = true;
     }
 
     // A new token is spawned each time; the earlier heroToken reference is overwritten without
     // being destroyed.
-    if (hazMoved) {SpawnHero();}
+    if (hasMoved) {SpawnHero();}
   }
 
   //________________________________ SERIALIZED POSITION METHODS

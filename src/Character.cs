@@ -73,21 +73,21 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
     /// </summary>
     public static Character RandomCharacter()
     {
-        Character mo = new Character();
+        Character randomCharacter = new Character();
 
-        mo.characterCulture = (Culture)Root.staticRoot.currentWorld.planes[0].cultureGroupsList.RandomThing();
-        mo.characterName = mo.characterCulture.cultureWords.GeneratePersonalName();
-        mo.characterRace = ((Race)Content.racesList.RandomThing()).Clone();
-
-
+        randomCharacter.characterCulture = (Culture)Root.staticRoot.currentWorld.planes[0].cultureGroupsList.RandomThing();
+        randomCharacter.characterName = randomCharacter.characterCulture.cultureWords.GeneratePersonalName();
+        randomCharacter.characterRace = ((Race)Content.racesList.RandomThing()).Clone();
 
 
-        mo.Initialize(); //order of ops
-        mo.Revise();
-        mo.DebugRevise(); //messes up summ
 
 
-        return mo;
+        randomCharacter.Initialize(); //order of ops
+        randomCharacter.Revise();
+        randomCharacter.DebugRevise(); //messes up summ
+
+
+        return randomCharacter;
     }
 
     public void Subscribe()
@@ -218,20 +218,20 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
     public bool CalcCharacterDead()
     {
         bool characterDead = false;
-        Int16 x = 0;
+        Int16 disabledVitalParts = 0;
 
         Debug.Log("Character::CalcCharacterDead: Checking wounds");
 
 
         // A character is dead once any part flagged "vitalPart" reaches 0 HP or below.
-        foreach (BodyPart i in characterRace.parts)
+        foreach (BodyPart part in characterRace.parts)
         {
-            if (i.partFlags.Contains("vitalPart"))
+            if (part.partFlags.Contains("vitalPart"))
             {
-                if (i.hp[0] <= 0)
+                if (part.hp[0] <= 0)
                 {
 
-                    x += 1;
+                    disabledVitalParts += 1;
                     Debug.Log("Character::CalcCharacterDead: Found disabled vital part");
 
 
@@ -241,11 +241,11 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
 
         Debug.Log("Character::CalcCharacterDead: Counting wounds");
 
-        if (x >= 1)
+        if (disabledVitalParts >= 1)
         {
             Debug.Log("Character::CalcCharacterDead: Found deceased. Firing signal flare");
 
-            if (x >= 1)
+            if (disabledVitalParts >= 1)
             {
                 characterDead = true;
             }
@@ -282,10 +282,10 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
         float bestHP = 0;
         float currentHP = 0;
 
-        foreach (BodyPart i in characterRace.parts)
+        foreach (BodyPart part in characterRace.parts)
         {
-            currentHP += i.hp[0];
-            bestHP += i.hp[1];
+            currentHP += part.hp[0];
+            bestHP += part.hp[1];
 
         }
 
@@ -299,12 +299,12 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
     public void Revise()
     {
         UInt16 i = 0;
-        foreach (Attribute j in attributeSet.Values)
+        foreach (Attribute attribute in attributeSet.Values)
         {
 
 
 
-            j.raceMax = characterRace.statCap[i];
+            attribute.raceMax = characterRace.statCap[i];
             i++;
 
 

@@ -89,51 +89,51 @@ public static class Common
 
     public static Vector2 CalcCoords(BasicRules.Direction destination)
     {
-        Vector2 foo;
+        Vector2 coords;
         switch (destination)
         {
             case BasicRules.Direction.north:
-                foo.x = 0;
-                foo.y = BasicRules.stepSize;
+                coords.x = 0;
+                coords.y = BasicRules.stepSize;
                 break;
             case BasicRules.Direction.south:
-                foo.x = 0;
-                foo.y = -BasicRules.stepSize;
+                coords.x = 0;
+                coords.y = -BasicRules.stepSize;
                 break;
             case BasicRules.Direction.east:
-                foo.x = BasicRules.stepSize;
-                foo.y = 0;
+                coords.x = BasicRules.stepSize;
+                coords.y = 0;
                 break;
             case BasicRules.Direction.west:
-                foo.x = -BasicRules.stepSize;
-                foo.y = 0;
+                coords.x = -BasicRules.stepSize;
+                coords.y = 0;
                 break;
             case BasicRules.Direction.northwest:
-                foo.x = -BasicRules.stepSize;
-                foo.y = BasicRules.stepSize;
+                coords.x = -BasicRules.stepSize;
+                coords.y = BasicRules.stepSize;
                 break;
             case BasicRules.Direction.northeast:
-                foo.x = BasicRules.stepSize;
-                foo.y = BasicRules.stepSize;
+                coords.x = BasicRules.stepSize;
+                coords.y = BasicRules.stepSize;
                 break;
             case BasicRules.Direction.southwest:
-                foo.x = -BasicRules.stepSize;
-                foo.y = -BasicRules.stepSize;
+                coords.x = -BasicRules.stepSize;
+                coords.y = -BasicRules.stepSize;
                 break;
             case BasicRules.Direction.southeast:
-                foo.x = BasicRules.stepSize;
-                foo.y = -BasicRules.stepSize;
+                coords.x = BasicRules.stepSize;
+                coords.y = -BasicRules.stepSize;
                 break;
             case BasicRules.Direction.wait:
-                foo.x = 0;
-                foo.y = 0;
+                coords.x = 0;
+                coords.y = 0;
                 break;
             default:
-                foo.x = 0;
-                foo.y = 0;
+                coords.x = 0;
+                coords.y = 0;
                 break;
         }
-        return foo;
+        return coords;
     }
 
     //GUI
@@ -302,17 +302,17 @@ public static class Common
         return layerNumberIs;
     }
 
-    public static CircleCollider2D ColliderOff(GameObject position)
+    public static CircleCollider2D ColliderOff(GameObject stepper)
     {
-        position.GetComponent<CircleCollider2D>().enabled = false;
-        CircleCollider2D floor = Physics2D.Raycast(position.transform.position, position.transform.position, 0f).collider.GetComponent<CircleCollider2D>();
+        stepper.GetComponent<CircleCollider2D>().enabled = false;
+        CircleCollider2D floor = Physics2D.Raycast(stepper.transform.position, stepper.transform.position, 0f).collider.GetComponent<CircleCollider2D>();
         floor.enabled = false;
         return floor;
     }
 
-    public static void ColliderOn(GameObject position, CircleCollider2D floorIn)
+    public static void ColliderOn(GameObject stepper, CircleCollider2D floorIn)
     {
-        position.GetComponent<CircleCollider2D>().enabled = true;
+        stepper.GetComponent<CircleCollider2D>().enabled = true;
         floorIn.enabled = true;
     }
 

@@ -103,10 +103,10 @@ public class Encounter
     var squadOne = new Squad();
     squadOne.AddToSquad(Root.heroStatic);
 
-    var lecherous = Character.RandomCharacter();
-    duelOpponent = lecherous;
+    var opponent = Character.RandomCharacter();
+    duelOpponent = opponent;
     var squadTwo = new Squad();
-    squadTwo.AddToSquad(lecherous);
+    squadTwo.AddToSquad(opponent);
     
   }
 

@@ -36,9 +36,9 @@ public class IO
         string path = dir + fileName + ".leaf";
         MetaGame.continueCharFile = Root.heroStatic.characterName;
 
-        BinaryFormatter se = new BinaryFormatter();
+        BinaryFormatter formatter = new BinaryFormatter();
         FileStream stream = new FileStream(path, FileMode.Create);
-        se.Serialize(stream, merge);
+        formatter.Serialize(stream, merge);
         stream.Close();
 
     }
@@ -53,9 +53,9 @@ public class IO
         string path = dir + fileName + ".wind";
         MetaGame.continueWorldFile = Root.staticRoot.currentWorld.planes[0].worldName;
 
-        BinaryFormatter se = new BinaryFormatter();
+        BinaryFormatter formatter = new BinaryFormatter();
         FileStream stream = new FileStream(path, FileMode.Create);
-        se.Serialize(stream, merge);
+        formatter.Serialize(stream, merge);
         stream.Close();
 
         Debug.Log("File saved: " + fileName + ".wind to " + dir);
@@ -121,9 +121,9 @@ public class IO
         string path = Application.persistentDataPath + "/" + fileName + ".wind";
         if (File.Exists(path))
         {
-            BinaryFormatter se = new BinaryFormatter();
+            BinaryFormatter formatter = new BinaryFormatter();
             using FileStream stream = new FileStream(path, FileMode.Open);
-            Root.staticRoot.currentWorld = (WorldData)se.Deserialize(stream);
+            Root.staticRoot.currentWorld = (WorldData)formatter.Deserialize(stream);
             stream.Close();
 
             Debug.Log("File loaded: " + fileName + ".leaf to " + Application.persistentDataPath);
@@ -142,9 +142,9 @@ public class IO
         string path = Application.persistentDataPath + "/" + fileName + ".leaf";
         if (File.Exists(path))
         {
-            BinaryFormatter se = new BinaryFormatter();
+            BinaryFormatter formatter = new BinaryFormatter();
             using FileStream stream = new FileStream(path, FileMode.Open);
-            CharacterData merge = (CharacterData)se.Deserialize(stream);
+            CharacterData merge = (CharacterData)formatter.Deserialize(stream);
             Root.staticRoot.currentCharacter = merge;
             Root.heroStatic = merge.playerCharacter;
             Root.heroFactionStatic = merge.playerFaction;

@@ -32,27 +32,27 @@ public static class SkillUpAssets {
 
         newElement.optionsList.Add(ok);
 
-        string text2 = introStrings.RandomThing();
+        string storyText = introStrings.RandomThing();
 
         // Categories are matched by exact string; any other value, including social, adds no
         // middle sentence.
         if (activeSkill.skillCat == "environmental") {
-            text2 += environmentSkills.RandomThing();
+            storyText += environmentSkills.RandomThing();
         }
 
         if (activeSkill.skillCat == "martial") {
-            text2 += martialSkills.RandomThing();
+            storyText += martialSkills.RandomThing();
         }
 
         if (activeSkill.skillCat == "cerebral") {
-            text2 += cerebralSkills.RandomThing();
+            storyText += cerebralSkills.RandomThing();
         }
 
         // The conclusion's {0} is filled by the Format below; a brace inside the intro or category
         // text would break that call.
-        text2 += conclusion.RandomThing();
-        text2 = string.Format(text2, skillName);
-        newElement.text = text2;
+        storyText += conclusion.RandomThing();
+        storyText = string.Format(storyText, skillName);
+        newElement.text = storyText;
         // The summary reads skillRank as it stands when the story is built.
         newElement.summary = string.Format("Your {0} rank has improved to {1}.", skillName, skillIn.skillRank);
 

@@ -95,13 +95,13 @@ public static class Storyteller {
 
                 List<Character> party = new List<Character>();
                 party.Add(scrub);
-                Encounter test = new Encounter(party);
+                Encounter encounter = new Encounter(party);
 
                 // Cleared so the next combat outcome does not reuse this character.
                 noteworthyCharacters.Clear();
 
-                test.playerPresent = true;
-                Common.FireCombatFlare(test);
+                encounter.playerPresent = true;
+                Common.FireCombatFlare(encounter);
             }
 
             if (music.outcome.strings.Contains("healMax")) {

@@ -44,32 +44,32 @@ public class TileDisplayControl : MonoBehaviour {
     /// marsh, 2 woodlands, 3 flatlands, 4 desert.
     /// </summary>
     void DebugPaintColor() {
-        SpriteRenderer day = this.gameObject.GetComponent<SpriteRenderer>();
+        SpriteRenderer spriteRenderer = this.gameObject.GetComponent<SpriteRenderer>();
         BoardControl bc = Root.staticRoot.gameObject.GetComponent<BoardControl>();
 
         switch (this.tile.landscape.archetype) {
             case Biome.biomeArchetype.woodlands: {
-                    day.sprite = bc.tileArt[2];
+                    spriteRenderer.sprite = bc.tileArt[2];
                     break;
                 }
 
             case Biome.biomeArchetype.desert: {
-                    day.sprite = bc.tileArt[4];
+                    spriteRenderer.sprite = bc.tileArt[4];
                     break;
                 }
 
             case Biome.biomeArchetype.flatlands: {
-                    day.sprite = bc.tileArt[3];
+                    spriteRenderer.sprite = bc.tileArt[3];
                     break;
                 }
 
             case Biome.biomeArchetype.marsh: {
-                    day.sprite = bc.tileArt[1];
+                    spriteRenderer.sprite = bc.tileArt[1];
                     break;
                 }
 
             case Biome.biomeArchetype.water: {
-                    day.sprite = bc.tileArt[0];
+                    spriteRenderer.sprite = bc.tileArt[0];
                     break;
                 }
 

@@ -49,14 +49,14 @@ public static class  Time {
     }
 
     public static TimeStamp GetTime() {
-        TimeStamp timeIn;
-        timeIn.moment = currentMoment;
-        timeIn.chime = currentChime;
-        timeIn.bell = currentBell;
-        timeIn.day = currentDay;
-        timeIn.month = currentMonth;
-        timeIn.year = currentYear;
-        return timeIn;
+        TimeStamp timeStamp;
+        timeStamp.moment = currentMoment;
+        timeStamp.chime = currentChime;
+        timeStamp.bell = currentBell;
+        timeStamp.day = currentDay;
+        timeStamp.month = currentMonth;
+        timeStamp.year = currentYear;
+        return timeStamp;
     }
 
     public static ushort GetMoment() {

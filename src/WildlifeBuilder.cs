@@ -97,23 +97,23 @@ public static class WildlifeBuilder
     {
         string[] animalNames = { "fuzzy", "scalebeast", "walkfish", "squishy", "squidgebeast", "fluffmonster" };
         string namePattern = BasicRules.namePattern.RandomThing();
-        string nameA = BasicRules.directionOptions.RandomThing();
-        string nameB;
+        string direction = BasicRules.directionOptions.RandomThing();
+        string colorOrName;
 
         if (Common.CoinFlip() == true)
         {
-            nameB = BasicRules.colorNameOptions.RandomThing();
+            colorOrName = BasicRules.colorNameOptions.RandomThing();
         }
         else
         {
-            nameB = nameSuggestions.GenerateThingName();
+            colorOrName = nameSuggestions.GenerateThingName();
         }
 
-        string nameC = animalNames.RandomThing();
+        string animalName = animalNames.RandomThing();
 
         // The pattern uses placeholders {0} to {2}, filled with direction, color or language word,
         // and animal noun.
-        namePattern = string.Format(namePattern, nameA, nameB, nameC);
+        namePattern = string.Format(namePattern, direction, colorOrName, animalName);
         // A number from 0 to 999 is appended so that creatures with matching words still get
         // different names.
         baseRace.raceName = namePattern + UnityEngine.Random.Range(0, 1000).ToString();

@@ -65,38 +65,38 @@ public static class WorldBuilder
 
                 // Noise is roughly in 0..1, so these values fall near 0..100; for example, 0.47
                 // becomes 47.
-                ushort building = (ushort)(sampleTemp * 100);
-                ushort temping = (ushort)(sampleHeight * 100);
+                ushort temperature = (ushort)(sampleTemp * 100);
+                ushort elevation = (ushort)(sampleHeight * 100);
 
                 WorldTile newTile = new WorldTile();
                 newTile.address = new Address(x, y);
-                newTile.elevation = temping;
+                newTile.elevation = elevation;
                 // Tiles at or below oceanPercent get sea biome index 1. Above it, the temperature
                 // bands are 0-20 sea, 21-30 wetland, 31-60 forest, 61-80 plains and 81 and up
                 // desert.
-                if (temping <= Root.staticRoot.oceanPercent)
+                if (elevation <= Root.staticRoot.oceanPercent)
                 {
                     newTile.landscape = debugSeas[1];
                 }
-                else if (temping > Root.staticRoot.oceanPercent)
+                else if (elevation > Root.staticRoot.oceanPercent)
                 {
-                    if (building <= 20)
+                    if (temperature <= 20)
                     {
                         newTile.landscape = debugSeas[0];
                     }
-                    else if (building <= 30 && building >= 21)
+                    else if (temperature <= 30 && temperature >= 21)
                     {
                         newTile.landscape = debugWetlands[0];
                     }
-                    else if (building >= 31 && building <= 60)
+                    else if (temperature >= 31 && temperature <= 60)
                     {
                         newTile.landscape = debugForests[0];
                     }
-                    else if (building >= 61 && building <= 80)
+                    else if (temperature >= 61 && temperature <= 80)
                     {
                         newTile.landscape = debugPlains[0];
                     }
-                    else if (building >= 81)
+                    else if (temperature >= 81)
                     {
                         newTile.landscape = debugDeserts[0];
                     }
