@@ -142,15 +142,15 @@ public class Biome
         {
             // Desert humidity comes from Roll(3). Flatlands use 4 to 6, and wet archetypes use 7
             // to 10.
-            humidity = (Int16)Common.Roll((UInt16)3);
+            humidity = (Int16)Common.Roll(3);
         }
         else if (archetype == Biome.biomeArchetype.flatlands)
         {
-            humidity = Common.Roll((Int16)4, (Int16)6);
+            humidity = Common.Roll(4, 6);
         }
         else if (archetype == Biome.biomeArchetype.marsh || archetype == Biome.biomeArchetype.woodlands || archetype == Biome.biomeArchetype.water)
         {
-            humidity = Common.Roll((Int16)7, (Int16)10);
+            humidity = Common.Roll(7, 10);
         }
     }
 

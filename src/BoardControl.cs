@@ -35,7 +35,7 @@ public class BoardControl:MonoBehaviour
     List<WorldTile> newLand = new List<WorldTile>(currentGame.planes[0].worldTiles.ListValues());
     foreach (var tile in newLand)
     {
-      GameObject newTile = Instantiate(blankTile) as GameObject;
+      GameObject newTile = Instantiate(blankTile);
       string tileCoords = tile.address.x.ToString() + ", " + tile.address.y.ToString();
       newTile.transform.parent = boardGO.transform;
 
@@ -69,7 +69,7 @@ public class BoardControl:MonoBehaviour
     {
       foreach (var city in faction.factionStuff.settlements)
       {
-        GameObject community = Instantiate(settlementToken) as GameObject;
+        GameObject community = Instantiate(settlementToken);
         community.GetComponent<MonoControl>().Assign(city);
         community.transform.parent = settlementsGO.transform;
         Reposition(community, city.address);
@@ -81,7 +81,7 @@ public class BoardControl:MonoBehaviour
 
   public void SpawnHero ()
   {
-    heroToken = Instantiate(heroPrefab) as GameObject; 
+    heroToken = Instantiate(heroPrefab); 
     Reposition(heroToken, Root.heroStatic.worldLoc);
     //Elevates the game object a step away from the plane.
     Vector3 floatyHero = new Vector3(heroToken.transform.position.x, heroToken.transform.position.y, 
@@ -186,7 +186,7 @@ public class BoardControl:MonoBehaviour
   public static Address AddressFromVector (GameObject hither)
   {
     //Note this changes from a float vector to a double vector.
-    return new Address(AddressFromVector( (Vector3)hither.transform.position));
+    return new Address(AddressFromVector(hither.transform.position));
   }
 
   /// <summary>

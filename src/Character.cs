@@ -63,7 +63,7 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
     public Character(string nameIn, string raceIn, char gender)
     {
         characterName = nameIn;
-        characterRace = (Race)Content.racesList[raceIn].Clone();
+        characterRace = Content.racesList[raceIn].Clone();
         characterGender = gender;
     }
 
@@ -75,9 +75,9 @@ public class Character : GameStuff, IReference, IReference.IGrammar, IDamage //d
     {
         Character randomCharacter = new Character();
 
-        randomCharacter.characterCulture = (Culture)Root.staticRoot.currentWorld.planes[0].cultureGroupsList.RandomThing();
+        randomCharacter.characterCulture = Root.staticRoot.currentWorld.planes[0].cultureGroupsList.RandomThing();
         randomCharacter.characterName = randomCharacter.characterCulture.cultureWords.GeneratePersonalName();
-        randomCharacter.characterRace = ((Race)Content.racesList.RandomThing()).Clone();
+        randomCharacter.characterRace = Content.racesList.RandomThing().Clone();
 
 
 

@@ -46,7 +46,7 @@ public class CharacterBox : MonoBehaviour
     private void DisplayWounds()
     {
         // Current HP over max HP; debugHP[1] must be nonzero.
-        float woundsRatio = ((float)Root.heroStatic.debugHP[0] / (float)Root.heroStatic.debugHP[1]);
+        float woundsRatio = (float)Root.heroStatic.debugHP[0] / Root.heroStatic.debugHP[1];
         float convertedHP = woundsRatio;
         string block1 = "Wounds " + woundsRatio.ToString("P");
         healthText.text = block1;

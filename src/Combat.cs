@@ -334,7 +334,7 @@ public static class Combat
 			return 0;
 		}
 
-        return (ushort)DebugCalcWinLose();
+        return DebugCalcWinLose();
     }
 
 

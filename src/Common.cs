@@ -256,7 +256,7 @@ public static class Common
     public static ushort Roll(ushort max)
     {
         ushort dieRoll;
-        dieRoll = (ushort)UnityEngine.Random.Range(0, (short)max);
+        dieRoll = (ushort)UnityEngine.Random.Range(0, max);
         return dieRoll;
     }
 

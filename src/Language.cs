@@ -211,8 +211,8 @@ public class LanguageBuilder {
     /// re-added.
     /// </summary>
     private void SetWeights() {
-        ushort weightCon = (ushort) Common.Roll( (short)2,  (short)5);
-        ushort weightVow = (ushort) Common.Roll( (short)1,  (short)3);
+        ushort weightCon = (ushort) Common.Roll(2, 5);
+        ushort weightVow = (ushort) Common.Roll(1, 3);
 
         char sylCon = GetConsonant();
         char sylVow = GetVowel();
@@ -395,7 +395,7 @@ public class LanguageBuilder {
     /// otherwise a fresh syllable.
     /// </summary>
     private void SetupLocation() {
-        ushort limit = Common.Roll((ushort)3);
+        ushort limit = Common.Roll(3);
         babyLanguage.usesCity = Common.CoinFlip();
 
         for (ushort i = 0; i < limit; i++) {
@@ -409,11 +409,11 @@ public class LanguageBuilder {
     }
 
     private void SetupWordCount() {
-        babyLanguage.rootCount = Common.Roll((ushort)3);
+        babyLanguage.rootCount = Common.Roll(3);
     }
 
     private void SetupModifier() {
-        babyLanguage.modifier = ((BuildA()).ToString()) + babyLanguage.signatureSyllables.RandomThing();
+        babyLanguage.modifier = BuildA() + babyLanguage.signatureSyllables.RandomThing();
     }
 
     /// <summary>

@@ -74,7 +74,7 @@ public static class PlantBuilder
 
         // The humidity range is built on a 0-10 scale, with max rolled from min up to 10.
         currentPlant.humidityMin = Common.RollTen();
-        if(currentPlant.humidityMax < 10) { currentPlant.humidityMax = (ushort)Common.Roll((short)currentPlant.humidityMin, (short)10); }
+        if(currentPlant.humidityMax < 10) { currentPlant.humidityMax = (ushort)Common.Roll((short)currentPlant.humidityMin, 10); }
         else { currentPlant.humidityMax = 10; }
 
         currentPlant.plantTags = AssignTags();
