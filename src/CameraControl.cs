@@ -93,13 +93,12 @@ public class CameraControl : MonoBehaviour
     {
       if (Input.mouseScrollDelta.y != 0)
       {
-        short zoomLevel;
         // Scrolling down zooms out by 1 up to size 10; scrolling up by at least 1 zooms in down to
         // size 1. Up scrolls between 0 and 1 do nothing.
         if (Input.mouseScrollDelta.y <= 0 && cam.orthographicSize < 10)
-          {zoomLevel = 1; cam.orthographicSize += zoomLevel;}
+          {cam.orthographicSize += 1;}
         else if (Input.mouseScrollDelta.y >= 1 && cam.orthographicSize > 1) 
-          {zoomLevel = -1; cam.orthographicSize += zoomLevel;}
+          {cam.orthographicSize -= 1;}
       }
     }
 

@@ -47,15 +47,13 @@ public class CharacterBox : MonoBehaviour
     {
         // Current HP over max HP; debugHP[1] must be nonzero.
         float woundsRatio = (float)Root.heroStatic.debugHP[0] / Root.heroStatic.debugHP[1];
-        float convertedHP = woundsRatio;
-        string block1 = "Wounds " + woundsRatio.ToString("P");
-        healthText.text = block1;
+        healthText.text = "Wounds " + woundsRatio.ToString("P");
 
-        if(convertedHP >= 0.8) { healthText.color = Color.green; }
-        if(convertedHP < 0.8 && convertedHP >= 0.5) { healthText.color = Color.yellow; }
+        if(woundsRatio >= 0.8) { healthText.color = Color.green; }
+        if(woundsRatio < 0.8 && woundsRatio >= 0.5) { healthText.color = Color.yellow; }
         // Checks run in order, so a ratio of exactly 0.5 ends red, not yellow.
-        if(convertedHP <= 0.5 && convertedHP >= 0.01) { healthText.color = Color.red; }
-        if(convertedHP <= 0.0f) { healthText.color = Color.black; }
+        if(woundsRatio <= 0.5 && woundsRatio >= 0.01) { healthText.color = Color.red; }
+        if(woundsRatio <= 0.0f) { healthText.color = Color.black; }
     }
 
     void DisplayLocation(string label)

@@ -255,9 +255,7 @@ public static class Common
 
     public static ushort Roll(ushort max)
     {
-        ushort dieRoll;
-        dieRoll = (ushort)UnityEngine.Random.Range(0, max);
-        return dieRoll;
+        return (ushort)UnityEngine.Random.Range(0, max);
     }
 
     public static bool CoinFlip()
@@ -271,8 +269,7 @@ public static class Common
 
     public static ushort RollTen()
     {
-        int roll = UnityEngine.Random.Range(1, 11);
-        return (ushort)roll;
+        return (ushort)UnityEngine.Random.Range(1, 11);
     }
 
     #endregion

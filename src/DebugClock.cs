@@ -13,9 +13,8 @@ public class DebugClock : MonoBehaviour
     public void Advance()
     {
         // Each press moves the clock forward 9 "moments".
-        TimeProfile di = new TimeProfile(9, "moments");
         Debug.Log("Traveling through time...");
-        Time.AdvanceTime(di);
+        Time.AdvanceTime(new TimeProfile(9, "moments"));
     }
 
     void RenderTime()

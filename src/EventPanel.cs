@@ -153,8 +153,6 @@ public class EventPanel : MonoBehaviour
         // As with story options, the action count must not exceed dynamicButtons.Length.
         for (short i = 0; i < BasicRules.universalCombatActions.Count; i++)
         {
-            CombatAction cardIn = (CombatAction)BasicRules.universalCombatActions[i];
-
             dynamicButtons[i].GetComponent<EventButton>().combatAction = (CombatAction)BasicRules.universalCombatActions[i];
             dynamicButtons[i].SetActive(true);
         }
@@ -164,8 +162,6 @@ public class EventPanel : MonoBehaviour
     {
         for(short i = 0; i < BasicRules.defensiveCombatActions.Count; i++)
         {
-            CombatAction cardIn = (CombatAction)BasicRules.defensiveCombatActions[i];
-
             dynamicButtons[i].GetComponent<EventButton>().combatAction = (CombatAction)BasicRules.defensiveCombatActions[i];
             dynamicButtons[i].SetActive(true);
         }

@@ -121,8 +121,7 @@ public static class Extensions
 
     public static T RandomThing<T>(this T[] arrayIn)
     {
-        int arrayLength = arrayIn.Length;
-        return arrayIn[Common.Roll((ushort)arrayLength)];
+        return arrayIn[Common.Roll((ushort)arrayIn.Length)];
     }
     
     public static Value RandomThing<Key,Value>(this Dictionary<Key,Value> dictionaryIn)

@@ -37,8 +37,7 @@ public static class FactionBuilder
     /// </summary>
     public static Faction BuildFaction ()
     {
-      Faction fac = new Faction();
-      return fac;
+      return new Faction();
     }
 }
 

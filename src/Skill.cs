@@ -25,7 +25,6 @@ public class Skill : IClone, IReference
         skillName = originalSkill.skillName;
         skillCat = originalSkill.skillCat;
         skillDesc = originalSkill.skillDesc;
-        baseAttribute = originalSkill.baseAttribute;
         skillRank = originalSkill.skillRank;
         attributeBonus = originalSkill.attributeBonus;
         skillXP = originalSkill.skillXP;
