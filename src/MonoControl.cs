@@ -60,7 +60,7 @@ public class MonoControl : MonoBehaviour
 
     void AdjustSprite(GameObject go)
     {
-        go.transform.Translate(0f, 0f, -0.32f);
+        go.transform.Translate(0f, 0f, -BasicRules.stepSize);
     }
 
     public void PushSerialize()
